@@ -32,8 +32,7 @@ namespace CShartTestApp
                         // Alpha comes from the mask's red channel only, so a greyscale mask gives
                         // equal R, G and B; a mask pixel of 128 makes the output pixel about half
                         // transparent.
-                        Color both = Color.FromArgb(a.R, c.R, c.G, c.B);
-                        output.SetPixel(x, y, both);
+                        output.SetPixel(x, y, Color.FromArgb(a.R, c.R, c.G, c.B));
                     }
                 }
                 output.Save("output.png", ImageFormat.Png);
